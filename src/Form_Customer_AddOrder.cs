@@ -272,7 +272,7 @@ namespace 图书管理系统
 			string thisdate;
 			double totalmoney;
 			
-			if(Form_Customer_AddOrder_SelectBook.BOOKPRICE=="")
+			if(bookISBN.Text=="")
 			{
 				MessageBox.Show("请先选择一本书!","提示");
 				return ; 
