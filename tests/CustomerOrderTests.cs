@@ -17,18 +17,24 @@ namespace 图书管理系统
 			Ui.Insert("库存信息表","1-A","书A","作者","出版社",5,10.5);
 		}
 
-		// 从主窗口打开客户窗口，选中第 customer 位客户，点“添加订单”后由 act 操作添加订单对话框
+		// 从主窗口点“客户订单”，由 act 操作客户窗口
+		static void Customers(Action<Form> act)
+		{
+			Ui.OnDialog(act);
+			using(Form_Main main=Ui.Main())
+				Ui.Click(main,"butCustomer");
+		}
+
+		// 在客户窗口选中第 customer 位客户，点“添加订单”后由 act 操作添加订单对话框
 		static void AddOrder(int customer,Action<Form> act)
 		{
-			Ui.OnDialog(c =>
+			Customers(c =>
 			{
 				Ui.Get<ListBox>(c,"listBox1").SelectedIndex=customer;
 				Ui.OnDialog(act);
 				Ui.Click(c,"butAddOrder");
 				c.Close();
 			});
-			using(Form_Main main=Ui.Main())
-				Ui.Click(main,"butCustomer");
 		}
 
 		// 在添加订单对话框中点“...”，在选书窗口选中第 book 本后点 button；返回选书窗口列出的 ISBN
@@ -50,7 +56,7 @@ namespace 图书管理系统
 		{
 			string[] customers=null;
 			string shown=null;
-			Ui.OnDialog(c =>
+			Customers(c =>
 			{
 				customers=Ui.Items(c,"listBox1");
 				Ui.Click(c,"butAddOrder");
@@ -59,8 +65,6 @@ namespace 图书管理系统
 				Ui.Click(c,"butAddOrder");
 				c.Close();
 			});
-			using(Form_Main main=Ui.Main())
-				Ui.Click(main,"butCustomer");
 			Assert.AreEqual(new[]{"C1  张三","C2  李四"},customers);
 			Assert.AreEqual(new[]{"请先选择一位客户!"},Ui.Messages);
 			Assert.AreEqual(new[]{"Form_Customer","Form_Customer_AddOrder"},Ui.Dialogs);
