@@ -87,7 +87,7 @@ namespace 图书管理系统
 			int currentColumn=0;     
 			int rowNumber=GetRowNumber(commandText);
 			int columnNumber=GetColumnNumber(commandText);
-			rows=new object[rowNumber,columnNumber];
+			rows=new object[Math.Max(rowNumber,0),Math.Max(columnNumber,0)];
 			try   
 			{        
 				myConn.Open();     

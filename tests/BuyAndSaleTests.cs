@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using NUnit.Framework;
@@ -54,6 +55,11 @@ namespace 图书管理系统
 			Range(form,"100","200");
 			Assert.AreEqual(new[]{"无符合查询条件的结果!"},Ui.Messages);
 			Assert.IsEmpty(Shown(form));
+			// 数据库文件不在时，查询失败也只显示空列表
+			File.Delete("图书管理系统数据库.mdb");
+			Ui.Click(main,"butBuyAndSale");
+			Assert.AreEqual(new[]{"无符合查询条件的结果!","无符合查询条件的结果!"},Ui.Messages);
+			Assert.IsEmpty(Shown(main.Controls.OfType<Form_BuyAndSale>().Last()));
 		}
 
 		[Test]
