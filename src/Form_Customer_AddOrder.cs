@@ -279,7 +279,7 @@ namespace 图书管理系统
 			}
 			thisdate=DateTime.Now.Year.ToString()+STR.add0(DateTime.Now.Month.ToString())+STR.add0(DateTime.Now.Day.ToString());
 			
-			totalmoney=Convert.ToDouble(Convert.ToDouble(orderquantity.Text)*Convert.ToDouble(Form_Customer_AddOrder_SelectBook.BOOKPRICE));
+			totalmoney=Convert.ToDouble(orderquantity.Text)*Convert.ToDouble(Form_Customer_AddOrder_SelectBook.BOOKPRICE);
 			if(
 				sql.ExecuteSQL("insert into 客户订单信息表 values('"+
 				orderID.Text.Replace("'","''")+"','"+
