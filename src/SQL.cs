@@ -39,8 +39,7 @@ namespace 图书管理系统
 				myConn.Open();     
 				myCmd.CommandText=commandText;     
 				myDataReader=myCmd.ExecuteReader();     
-				int columnNumber=myDataReader.FieldCount;     
-				return columnNumber;     
+				return myDataReader.FieldCount;     
 			}     
 			catch     
 			{     
